@@ -110,17 +110,17 @@ namespace TN.ComLib
             {
                 var result = new List<T>();
                 using (var reader = command.ExecuteReader())
+                {
+                    PropertyInfo[] properties = Enumerable.Range(0, reader.FieldCount).Select(i => typeof(T).GetProperty(reader.GetName(i))).ToArray();
                     while (reader.Read())
                     {
                         var item = new T();
-                        for (int i = 0; i < reader.FieldCount; i++)
-                        {
-                            PropertyInfo property = typeof(T).GetProperty(reader.GetName(i));
-                            if (property != null && !reader.IsDBNull(i))
-                                property.SetValue(item, Convert.ChangeType(reader.GetValue(i), property.PropertyType, CultureInfo.InvariantCulture));
-                        }
+                        for (int i = 0; i < properties.Length; i++)
+                            if (properties[i] != null && !reader.IsDBNull(i))
+                                properties[i].SetValue(item, Convert.ChangeType(reader.GetValue(i), properties[i].PropertyType, CultureInfo.InvariantCulture));
                         result.Add(item);
                     }
+                }
                 return result;
             });
         }
